@@ -10,12 +10,12 @@ namespace Draw2D_GHNet_CS
 {
     public class CGame : Engine
     {
-        Drawable2D m_UiControl_1;
-        Drawable2D m_UiControl_2;
+        Drawable2D m_MovingImage;
+        Drawable2D m_CounterLabel;
 
         /// <summary>
-        /// Starts at 14 so that the first click shows 15, continuing the number in the second
-        /// element's initial text.
+        /// Starts at 14 so that the first click shows 15, continuing the number in the counter
+        /// label's initial text.
         /// </summary>
         int m_Counter = 14;
 
@@ -51,7 +51,7 @@ namespace Draw2D_GHNet_CS
 
                 Objects.Add(ctrl);
 
-                m_UiControl_2 = ctrl;
+                m_CounterLabel = ctrl;
             }
             
             {
@@ -89,24 +89,24 @@ namespace Draw2D_GHNet_CS
 
                 Objects.Add(ctrl);
 
-                m_UiControl_1 = ctrl;
+                m_MovingImage = ctrl;
             }
         }
 
         void Button_Click(object sender, EventArgs e)
         {
             m_Counter++;
-            m_UiControl_2.SetText("کاوه " + m_Counter);
+            m_CounterLabel.SetText("کاوه " + m_Counter);
 
-            // Each click flips the first element between a fully transparent and an opaque white
+            // Each click flips the moving image between a fully transparent and an opaque white
             // background, testing only the alpha.
-            if (m_UiControl_1.BackColor.A > 0)
+            if (m_MovingImage.BackColor.A > 0)
             {
-                m_UiControl_1.SetBackColor(Microsoft.Xna.Framework.Graphics.Color.TransparentWhite);
+                m_MovingImage.SetBackColor(Microsoft.Xna.Framework.Graphics.Color.TransparentWhite);
             }
             else
             {
-                m_UiControl_1.SetBackColor(Microsoft.Xna.Framework.Graphics.Color.White);
+                m_MovingImage.SetBackColor(Microsoft.Xna.Framework.Graphics.Color.White);
             }
         }
 
@@ -123,7 +123,7 @@ namespace Draw2D_GHNet_CS
             // Escape returns before this, so nothing else updates on the frame that quits.
             base.Update(gameTime);
 
-            var rect = m_UiControl_1.Rectangle;
+            var rect = m_MovingImage.Rectangle;
 
             ++rect.X;
             ++rect.Y;
@@ -142,7 +142,7 @@ namespace Draw2D_GHNet_CS
             }
 
             // Only the position is written back, so the 100×100 size stays the same.
-            m_UiControl_1.SetLocation(rect.X, rect.Y);
+            m_MovingImage.SetLocation(rect.X, rect.Y);
         }
 
         protected override void Draw(GameTime gameTime)
