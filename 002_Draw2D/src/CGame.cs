@@ -52,14 +52,12 @@ namespace Draw2D {
 		}
 
 		protected override void Draw(GameTime gametime) {
-			GraphicsDevice device;
 			Vector2 position;
 
-			device = GraphicsDevice;
-			device.Clear(Color.CornflowerBlue);
+			GraphicsDevice.Clear(Color.CornflowerBlue);
 			// Centres the image: an 800x600 viewport and a 200x100 image give (300, 250); a larger
 			// image gets negative offsets.
-			position = new Vector2((device.Viewport.Width - m_Image.Width) / 2.0f, (device.Viewport.Height - m_Image.Height) / 2.0f);
+			position = new Vector2((GraphicsDevice.Viewport.Width - m_Image.Width) / 2.0f, (GraphicsDevice.Viewport.Height - m_Image.Height) / 2.0f);
 			m_SpriteBatch.Begin();
 			m_SpriteBatch.Draw(m_Image, position, Color.White);
 			// Drawn after the image in the same batch, so the caption lies on top.
