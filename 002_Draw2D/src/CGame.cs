@@ -27,7 +27,7 @@ namespace Draw2D {
 			m_Graphics.ApplyChanges();
 			Window.Title = "DORVEVIA Draw2D sample.";
 			IsMouseVisible = true;
-			Matrix.CreatePerspectiveFieldOfView((float)Math.PI / 4, (float)Window.ClientBounds.Width / (float)Window.ClientBounds.Height, 1.0f, 1000.0f, out m_ProjectionMatrix);
+			Matrix.CreatePerspectiveFieldOfView((float)Math.PI / 4, (float)Window.ClientBounds.Width / Window.ClientBounds.Height, 1.0f, 1000.0f, out m_ProjectionMatrix);
 			base.Initialize();
 		}
 
